@@ -8,6 +8,10 @@ namespace FarseerXNADemo2
 {
     public partial class Game1 : Game
     {
+        private GraphicsDeviceManager graphics;
+        private SpriteBatch spriteBatch;
+        private ParallaxBackground layer0, layer1, layer2, layer3;
+
         /// <summary>
         /// Full screen is set here, before the device is created, so the game starts in that mode.
         /// </summary>
